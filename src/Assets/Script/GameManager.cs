@@ -1754,11 +1754,11 @@ public class GameManager : MonoBehaviour
         while (time > 1 && !(GameObject.FindGameObjectWithTag("UI").transform.FindChild("Complete").gameObject.activeInHierarchy))
         {
             time--;
-            if (time % 60 == 0)
+            if (time % 60 == 59)
             {
                 minute--;
             }
-            if (time > 60)
+            if (time >= 60)
             {
                 if (time - (time / 60 * 60) > 9)
                 {

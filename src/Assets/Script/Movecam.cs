@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Movecam : MonoBehaviour
+{
+    public static Movecam instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+}
