@@ -207,7 +207,8 @@ public static class Scene
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         var command = words.FirstOrDefault();
-        var zone = words.Length == 2 || words.Length == 3 ? new GameObject(words[1]) { tag = words.Length == 3 ? words[2] : "Untagged" } : null;
+        var zone = new[] { "enter", "exit", "hit" }.Contains(command) && (words.Length == 2 || words.Length == 3)
+            ? new GameObject(words[1]) { tag = words.Length == 3 ? words[2] : "Untagged" } : null;
         float seconds;
         if (command == "enter" && zone != null) Driven().GetComponent<GameManager>().OnTriggerEnter(zone.AddComponent<Collider>());
         else if (command == "exit" && zone != null) Driven().GetComponent<GameManager>().OnTriggerExit(zone.AddComponent<Collider>());
