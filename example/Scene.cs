@@ -108,11 +108,11 @@ public static class Scene
         manager.body.AddComponent<Renderer>();
         foreach (var name in new[] { "RocketSolider", "RocketSolider1", "RocketSolider2", "RocketSolider3", "RocketSolider4", "RocketSolider5" })
             Arm(Get(name));
-        foreach (var name in weaponsInLevel11)
+        foreach (var weapon in weaponsInLevel11.Select(Get))
         {
-            Get(name).transform.SetParent(manager.levels[10].transform);
-            Get(name).SetActive(true);
-            Arm(Get(name));
+            weapon.transform.SetParent(manager.levels[10].transform);
+            weapon.SetActive(true);
+            Arm(weapon);
         }
         Arm(manager.Helicopter).gameObject.AddComponent<Targetshoot>();
         Arm(manager.Helicopter1).gameObject.AddComponent<Targetshoot>();
