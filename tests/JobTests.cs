@@ -19,8 +19,10 @@ public class JobTests : SceneTest
     [InlineData(10, "jeep", "jeep", 11)]
     public void LevelStartsWithItsVehicleUnderControl(int level, string vehicle, string placed, int levelpos)
     {
+        PlayerPrefs.SetInt("Audio", level % 2); // Audio 0 (sound off) on even levels, 1 (on) on odd ones
         Play(level);
 
+        Assert.Equal(level % 2 == 0, AudioListener.pause);
         var driven = Field(vehicle);
         Assert.Same(driven, Scene.Driven());
         Assert.Single(new[] { game.Car, game.MiniTank, game.Truck, game.Troller, game.RocketLauncher, game.jeep, game.Tank },

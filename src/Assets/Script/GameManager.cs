@@ -174,7 +174,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            AudioListener.pause = false;
+            AudioListener.pause = true;
         }
         AdsManager.Instance.HideBanner();
         shouldfire = false;
