@@ -9,8 +9,8 @@ using SWS;
 public class GameManager : MonoBehaviour
 {
     public float size = 1.5f;
-    private int xx = 800;
-    private int yy = 450;
+    private int screenWidth = 800;
+    private int screenHeight = 450;
     private bool entered = true;
     public GameObject buttonfinal;
     public GameObject crosshairs;
@@ -180,7 +180,7 @@ public class GameManager : MonoBehaviour
         shouldfire = false;
         levelcomon = false;
         levelfail = false;
-        Screen.SetResolution(xx, yy, true);
+        Screen.SetResolution(screenWidth, screenHeight, true);
         timerstop = false;
         instance = this;
         lookat = false;
