@@ -517,15 +517,15 @@ public class GameManager : MonoBehaviour
 		if(lookat)
 		{
 
-		GameObject[] cams = GameObject.FindGameObjectsWithTag ("4");
-		foreach (var cam in cams)
+		GameObject[] attackers = GameObject.FindGameObjectsWithTag ("4");
+		foreach (var attacker in attackers)
 		{
-					cam.transform.LookAt (MiniTank.transform);
+					attacker.transform.LookAt (MiniTank.transform);
    		
 		}
-			GameObject[] camss = GameObject.FindGameObjectsWithTag ("6");
-	foreach (var cam in camss) {
-			cam.transform.LookAt (MiniTank.transform);
+			GameObject[] shooters = GameObject.FindGameObjectsWithTag ("6");
+	foreach (var shooter in shooters) {
+			shooter.transform.LookAt (MiniTank.transform);
    		
 		}
 
@@ -612,17 +612,17 @@ public class GameManager : MonoBehaviour
         {
             Checkpoints.instance.checkkpoints[0].SetActive(false);
             Checkpoints.instance.checkkpoints[1].SetActive(true);
-            GameObject[] Kopers = GameObject.FindGameObjectsWithTag("l2");
-            foreach(var Koper in Kopers)
+            GameObject[] soldiers = GameObject.FindGameObjectsWithTag("l2");
+            foreach(var soldier in soldiers)
             {
 
-                Koper.GetComponent<splineMove>().StartMove();
+                soldier.GetComponent<splineMove>().StartMove();
 
 
 
 
                 print("Triggered ");
-                Koper.GetComponent<Animation>().Play("combat_run");
+                soldier.GetComponent<Animation>().Play("combat_run");
             }
             Rcc_Eqiup.SetActive(false);
             gameObject.GetComponent<Rigidbody>().drag = 30;
@@ -653,12 +653,12 @@ public class GameManager : MonoBehaviour
             Checkpoints.instance.checkkpoints[0].SetActive(false);
             Rcc_Eqiup.SetActive(false);
             gameObject.GetComponent<Rigidbody>().drag = 30;
-            GameObject[] kill = GameObject.FindGameObjectsWithTag("3");
-            foreach(var kills in kill)
+            GameObject[] soldiers = GameObject.FindGameObjectsWithTag("3");
+            foreach(var soldier in soldiers)
             {
-                kills.GetComponent<splineMove>().StartMove();
+                soldier.GetComponent<splineMove>().StartMove();
                 print("Triggered ");
-                kills.GetComponent<Animation>().Play("combat_walk");
+                soldier.GetComponent<Animation>().Play("combat_walk");
             }
             Checkpoints.instance.checkkpoints[0].GetComponent<bl_MiniMapItem>().DestroyItem(true);
             Checkpoints.instance.checkkpoints[1].SetActive(true);
@@ -846,12 +846,12 @@ public class GameManager : MonoBehaviour
             Rcc_Eqiup.SetActive(false);
             Checkpoints.instance.checkkpoints[0].GetComponent<bl_MiniMapItem>().DestroyItem(true);
             Checkpoints.instance.checkkpoints[1].SetActive(true);
-            GameObject[] Kopers2 = GameObject.FindGameObjectsWithTag("sit");
-            foreach (var Koper in Kopers2)
+            GameObject[] soldiers = GameObject.FindGameObjectsWithTag("sit");
+            foreach (var soldier in soldiers)
             {
                 
-                Koper.GetComponent<splineMove>().StartMove();
-                Koper.GetComponent<Animation>().CrossFade("combat_run");
+                soldier.GetComponent<splineMove>().StartMove();
+                soldier.GetComponent<Animation>().CrossFade("combat_run");
             }
         }
         if (other.gameObject.name == "Level7(1)")
@@ -869,28 +869,28 @@ public class GameManager : MonoBehaviour
             Checkpoints.instance.checkkpoints[1].SetActive(false);
             gameObject.GetComponent<Rigidbody>().drag = 30;
             Rcc_Eqiup.SetActive(false);
-            GameObject[] Kopers2 = GameObject.FindGameObjectsWithTag("GROUPA");
-                foreach (var Koper in Kopers2)
+            GameObject[] groupA = GameObject.FindGameObjectsWithTag("GROUPA");
+                foreach (var soldier in groupA)
             {
-                Koper.GetComponent<splineMove>().moveToPath=true;
-                Koper.GetComponent<splineMove>().StartMove();
-                Koper.GetComponent<Animation>().CrossFade("combat_run");
+                soldier.GetComponent<splineMove>().moveToPath=true;
+                soldier.GetComponent<splineMove>().StartMove();
+                soldier.GetComponent<Animation>().CrossFade("combat_run");
             }
 
-            GameObject[] Kopers2a = GameObject.FindGameObjectsWithTag("GROUPB");
-            foreach (var Koper in Kopers2a)
+            GameObject[] groupB = GameObject.FindGameObjectsWithTag("GROUPB");
+            foreach (var soldier in groupB)
             {
-                Koper.GetComponent<splineMove>().moveToPath = true;
-                Koper.GetComponent<splineMove>().StartMove();
-                Koper.GetComponent<Animation>().CrossFade("combat_run");
+                soldier.GetComponent<splineMove>().moveToPath = true;
+                soldier.GetComponent<splineMove>().StartMove();
+                soldier.GetComponent<Animation>().CrossFade("combat_run");
             }
 
-            GameObject[] Kopers2b = GameObject.FindGameObjectsWithTag("GROUPC");
-            foreach (var Koper in Kopers2b)
+            GameObject[] groupC = GameObject.FindGameObjectsWithTag("GROUPC");
+            foreach (var soldier in groupC)
             {
-                Koper.GetComponent<splineMove>().moveToPath = true;
-                Koper.GetComponent<splineMove>().StartMove();
-                Koper.GetComponent<Animation>().CrossFade("combat_run");
+                soldier.GetComponent<splineMove>().moveToPath = true;
+                soldier.GetComponent<splineMove>().StartMove();
+                soldier.GetComponent<Animation>().CrossFade("combat_run");
             }
             Checkpoints.instance.checkkpoints[1].GetComponent<bl_MiniMapItem>().DestroyItem(true);
             Checkpoints.instance.checkkpoints[2].SetActive(true);
@@ -914,12 +914,12 @@ public class GameManager : MonoBehaviour
             Rcc_Eqiup.SetActive(false);
             Checkpoints.instance.checkkpoints[0].GetComponent<bl_MiniMapItem>().DestroyItem(true);
             Checkpoints.instance.checkkpoints[1].SetActive(true);
-            GameObject[] Kopers2 = GameObject.FindGameObjectsWithTag("8");
-            foreach (var Koper in Kopers2)
+            GameObject[] soldiers = GameObject.FindGameObjectsWithTag("8");
+            foreach (var soldier in soldiers)
             {
-					Koper.GetComponent<splineMove>().moveToPath = true;
-                Koper.GetComponent<splineMove>().StartMove();
-                Koper.GetComponent<Animation>().Play("combat_run");
+					soldier.GetComponent<splineMove>().moveToPath = true;
+                soldier.GetComponent<splineMove>().StartMove();
+                soldier.GetComponent<Animation>().Play("combat_run");
             }
         }
         if (other.gameObject.name == "Level8(2)")
@@ -1002,11 +1002,11 @@ public class GameManager : MonoBehaviour
             Checkpoints.instance.checkkpoints[0].SetActive(false);
             gameObject.GetComponent<Rigidbody>().drag = 30;
             Rcc_Eqiup.SetActive(false);
-			GameObject[] Kopers = GameObject.FindGameObjectsWithTag("10");
-			foreach (var Koper in Kopers)
+			GameObject[] soldiers = GameObject.FindGameObjectsWithTag("10");
+			foreach (var soldier in soldiers)
 			{
-				Koper.GetComponent<splineMove>().StartMove();
-				Koper.GetComponent<Animation>().Play("combat_walk");
+				soldier.GetComponent<splineMove>().StartMove();
+				soldier.GetComponent<Animation>().Play("combat_walk");
 			}
 
             Checkpoints.instance.checkkpoints[0].GetComponent<bl_MiniMapItem>().DestroyItem(true);
@@ -1251,19 +1251,19 @@ public class GameManager : MonoBehaviour
         {
             lookat = true;
             RocketSolider3.GetComponent<Weapon>().Launch();
-            GameObject[] caras = GameObject.FindGameObjectsWithTag("4");
-            foreach (var cara in caras)
+            GameObject[] attackers = GameObject.FindGameObjectsWithTag("4");
+            foreach (var attacker in attackers)
             {
-                cara.GetComponent<Animation>().enabled = true;
+                attacker.GetComponent<Animation>().enabled = true;
                 
                 
-                    cara.GetComponent<splineMove>().StartMove();
+                    attacker.GetComponent<splineMove>().StartMove();
                 
             }
-            GameObject[] carass =GameObject.FindGameObjectsWithTag("6");
-            foreach(var cara in carass)
+            GameObject[] shooters =GameObject.FindGameObjectsWithTag("6");
+            foreach(var shooter in shooters)
             {
-                cara.GetComponent<Animation>().Play("combat_shoot_burst");
+                shooter.GetComponent<Animation>().Play("combat_shoot_burst");
             }
         }
         if (other.gameObject.name == "MissileAlert4")
@@ -1319,26 +1319,26 @@ public class GameManager : MonoBehaviour
         if (other.gameObject.name == "l2tank")
         {
             GameObject[] l2 = GameObject.FindGameObjectsWithTag("2objects");
-            foreach (var convo in l2)
+            foreach (var tank in l2)
             {
-                convo.GetComponent<splineMove>().moveToPath=true;
-                convo.GetComponent<splineMove>().StartMove();
+                tank.GetComponent<splineMove>().moveToPath=true;
+                tank.GetComponent<splineMove>().StartMove();
             }
         }
         if (other.gameObject.name == "colend")
         {
             GameObject[] l2 = GameObject.FindGameObjectsWithTag("2objects");
-            foreach (var convo in l2)
+            foreach (var tank in l2)
             {
-                convo.SetActive(false);
+                tank.SetActive(false);
             }
         }
         if (other.gameObject.name == "colend5")
         {
-            GameObject[] l2 = GameObject.FindGameObjectsWithTag("car");
-            foreach (var convo in l2)
+            GameObject[] cars = GameObject.FindGameObjectsWithTag("car");
+            foreach (var car in cars)
             {
-                convo.SetActive(false);
+                car.SetActive(false);
             }
         }
         if (other.gameObject.name == "objects")
@@ -1348,9 +1348,9 @@ public class GameManager : MonoBehaviour
         if (other.gameObject.name == "callcar")
         {
             GameObject[] cars = GameObject.FindGameObjectsWithTag("car");
-            foreach (var convo in cars)
+            foreach (var car in cars)
             {
-                convo.GetComponent<splineMove>().StartMove();
+                car.GetComponent<splineMove>().StartMove();
             }
         }
         if (other.gameObject.name == "SoundAlertL1")
