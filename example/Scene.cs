@@ -64,12 +64,12 @@ public static class Scene
         {
             manager.waypoint[i] = Make("waypoint[" + i + "]", false).AddComponent<PathManager>();
             manager.waypoint[i].waypoints = Children(manager.waypoint[i].gameObject, 3, false).Select(w => w.transform).ToArray();
-            for (int j = 0; j < 3; j++) manager.waypoint[i].waypoints[j].position = new Vector3(10 * i, 0, 20 * (j + 1));
+            for (int j = 0; j < manager.waypoint[i].waypoints.Length; j++) manager.waypoint[i].waypoints[j].position = new Vector3(10 * i, 0, 20 * (j + 1));
         }
         manager.levels = Numbered("levels", 11, false);
         foreach (var level in manager.levels) level.AddComponent<AudioSource>().enabled = false;
         var level11Movers = Children(manager.levels[10], 5, false);
-        for (int i = 2; i < 5; i++)
+        for (int i = 2; i < level11Movers.Length; i++)
         {
             var move = Mover(level11Movers[i], manager.waypoint[i]);
             move.enabled = false;
