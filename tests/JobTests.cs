@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test for each job in DESIGN.md, in its order.
+// One test for each thing the game does: level start, countdown, checkpoints, win, fail and the buttons.
 public class JobTests : SceneTest
 {
     [Theory]
